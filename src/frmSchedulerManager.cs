@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Windows.Forms;
 using System.ServiceProcess;
+using PELTANIX.VUE.Scheduler.Types;
 
 namespace PELTANIX.VUE.Scheduler.UI
 {

@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Security.Principal;
 using System.IO;
 using System.Configuration;
+using PELTANIX.VUE.Scheduler.Types;
 
 namespace PELTANIX.VUE.Scheduler.UI
 {

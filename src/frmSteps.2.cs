@@ -7,13 +7,8 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using PELTANIX.VUE.Scheduler.Types;
-using PELTANIX.VUE.Scheduler.UI.BLL;
-using PELTANIX.VUE.Scheduler.UI.Service.Admin;
 using PELTANIX.VUE.Scheduler.UI.Service.Scheduler;
-using PELTANIX.VUE.Scheduler.UI.Service.Security;
 using Microsoft.Win32;
-using PELTANIX.VUE.Scheduler.UI.ServiceMonitor.ServiceReference;
-using ErrorEventArgs=System.ComponentModel.ErrorEventArgs;
 
 #endregion
 

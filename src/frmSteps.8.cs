@@ -8,14 +8,10 @@ using System.IO;
 using System.Xml;
 using System.Xml.XPath;
 using PELTANIX.VUE.Scheduler.UI;
-using PELTANIX.VUE.Scheduler.UI.UtilityESB;
-using PELTANIX.VUE.Scheduler.UI.CommonESB;
-using PELTANIX.VUE.Scheduler.UI.SchedulerESB;
-using PELTANIX.VUE.Scheduler.UI.WindowsService;
 using System.Text.RegularExpressions;
 using System.ServiceProcess;
 using Microsoft.Win32;
-using PELTANIX.VUE.Scheduler.Types.Tracking;
+using PELTANIX.VUE.Scheduler.Types;
 using PELTANIX.VUE.Scheduler.UI.Service;
 #endregion References
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using PELTANIX.VUE.Scheduler.Types;
 using PELTANIX.VUE.Scheduler.UI.Service;
-using PELTANIX.VUE.Scheduler.UI.Service.UserAdministration;
 using PELTANIX.VUE.Scheduler.UI.Service.Scheduler;
 #endregion
 namespace PELTANIX.VUE.Scheduler.UI
