@@ -529,7 +529,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                 }
 
                 //Sets Occurence values
-                cmbOccurs.SelectedValue = (aJobDetails.OccurenceTypeId).ToString();
+                cmbOccurs.SelectedValue = aJobDetails.OccurenceTypeId;
 
                 if (cmbOccurs.Text.ToUpper() == "DAILY")
                 {

@@ -94,7 +94,7 @@ namespace PELTANIX.VUE.Scheduler.UI
             // The value must match an entry in the StatusId column built by FillStatusCombo. The
             // combos only accept SelectedValue after their DataSource and ValueMember are set, so
             // the Fill and Load calls must come first.
-            cboStatus.SelectedValue = 1;
+            cboStatus.SelectedValue = "1";
             cboScheduled.SelectedValue = "1";
             // "N" has to match a value in the IsCompleted column read from ImportData.XML. If it
             // does not match, the combo keeps whatever it had selected before.

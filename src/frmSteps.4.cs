@@ -654,19 +654,20 @@ namespace PELTANIX.VUE.Scheduler.UI
 
                 if (jobStep.ActionOnFailureId != 0)
                 {
-                    cboOnFailure.SelectedValue = jobStep.ActionOnFailureId;
+                    cboOnFailure.SelectedValue = jobStep.ActionOnFailureId.ToString();
                 }
 
                 if (jobStep.ActionOnSuccessId != 0)
                 {
-                    cboOnSuccess.SelectedValue = jobStep.ActionOnSuccessId;
+                    cboOnSuccess.SelectedValue = jobStep.ActionOnSuccessId.ToString();
                 }
                 if (jobStep.ProcessId != 0)
                 {
-                    // Procedure and Executable steps store the process id directly in the process
-                    // combo. Other types store their category there, and the process itself goes
-                    // into the category combo.
-                    if (jobStep.ProcessType.ToUpper() == PELTANIXCommon.MtProcessType.Procedure.ToString().ToUpper() || jobStep.ProcessType.ToUpper() == PELTANIXCommon.MtProcessType.Executable.ToString().ToUpper())
+                    // Procedure, Executable and PLSQL block steps store the process id directly in
+                    // the process combo. Other types store their category there, and the process
+                    // itself goes into the category combo.
+                    if (jobStep.ProcessType.ToUpper() == PELTANIXCommon.MtProcessType.Procedure.ToString().ToUpper() || jobStep.ProcessType.ToUpper() == PELTANIXCommon.MtProcessType.Executable.ToString().ToUpper()
+                        || jobStep.ProcessType.ToUpper() == PELTANIXCommon.MtProcessType.PLSqlBlock.ToString().ToUpper())
                     {
                         cboProcessName.SelectedValue = jobStep.ProcessId;
                     }

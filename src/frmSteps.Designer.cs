@@ -436,8 +436,7 @@ namespace PELTANIX.VUE.Scheduler.UI {
             // 
             // frmSteps
             // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
             this.ClientSize = new System.Drawing.Size(688, 260);
             this.Controls.Add(this.pnlCenter);
             this.Controls.Add(this.pnlRight);

@@ -212,6 +212,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                             if (CheckForStepSequence())
                             {
                                 UpdateStepDetails();
+                                mIsChanged = 1;
                                 this.Close();
                             }
                         }
@@ -445,6 +446,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                             if (CheckForStepSequence())
                             {
                                 UpdateStepDetails();
+                                mIsChanged = 1;
                                 ClearControls();
                             }
                         }

@@ -27,7 +27,7 @@ namespace PELTANIX.VUE.Scheduler.UI.Service
 
         public void Save()
         {
-            Data.WriteXml(path);
+            Data.WriteXml(path, XmlWriteMode.WriteSchema);
         }
 
         /// <summary>
