@@ -175,11 +175,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                         {
                                                             if (customctrl.Tag.ToString() == "DateTime1")
                                                             {
-                                                                (customctrl as DateTimePicker).Text = objDate1.ToShortDateString();
+                                                                (customctrl as DateTimePicker).Value = objDate1;
                                                             }
                                                             if (customctrl.Tag.ToString() == "DateTime2")
                                                             {
-                                                                (customctrl as DateTimePicker).Text = objDate.ToShortDateString();
+                                                                (customctrl as DateTimePicker).Value = objDate;
                                                             }
                                                         }
                                                     }
@@ -331,13 +331,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                     objValue = drRow[0]["ParamValue"];
                                                 }
                                                 // An empty or missing saved value leaves the control
-                                                // as it is. The raw cell object is passed to
-                                                // SetValue, so its type must match the property's
-                                                // type (for example a bool for Checked), or SetValue
-                                                // throws.
+                                                // as it is. The saved text is converted to the
+                                                // property's type, so "True" restores Checked.
                                                 if (property != null && property.CanRead && Convert.ToString(objValue) != string.Empty)
                                                 {
-                                                    property.SetValue(objControl, objValue, null);
+                                                    property.SetValue(objControl, Convert.ChangeType(objValue, property.PropertyType), null);
                                                 }
                                             }
                                         }
@@ -739,6 +737,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                     // filled.
                     EnableDisableControls("pnlPrinter");
                     cmbPrinterList.Text = objPrintInfo.PrinterName;
+                }
+                else if (cmbDestination.Text.ToUpper() == PELTANIXCommon.Destination.fax.ToString().ToUpper())
+                {
+                    txtFax.Text = jobStep.Source;
+                    EnableDisableControls("pnlFax");
                 }
 
             }

@@ -243,6 +243,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                     objStepDetail.Source = diskXMLStr;
 
                 }
+                else if (cmbDestination.Text.ToUpper() == PELTANIXCommon.Destination.fax.ToString().ToUpper())
+                {
+                    // A fax destination keeps just its number.
+                    objStepDetail.Source = txtFax.Text.Trim();
+                }
 
                 //set the default cursor
                 Cursor.Current = Cursors.Arrow;

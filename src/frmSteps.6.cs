@@ -73,6 +73,10 @@ namespace PELTANIX.VUE.Scheduler.UI
                         else
                         {
                             dr = dstTrackingData.Tables["TABLEFIELD"].Select();
+                            // An Export's PARAMETER fields are kept in dstTrackingDataCopy; they are
+                            // saved with the FILTER fields, each field once.
+                            if (cboType.Text.ToUpper() == PELTANIXCommon.MtProcessType.IntegrationManager.ToString().ToUpper() && dstTrackingDataCopy != null && dstTrackingDataCopy.Tables["TABLEFIELD"] != null)
+                                dr = dstTrackingDataCopy.Tables["TABLEFIELD"].Select().Concat(dr).GroupBy(r => Convert.ToString(r["TABLEFIELDID"])).Select(g => g.First()).ToArray();
                         }
 
                         if (dr != null)

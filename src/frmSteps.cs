@@ -787,10 +787,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                             groupBox2.Width = 555;
                             groupBox2.Location = new Point(120, 127);
                         }
-                        else
+                        else if (cboProcessName.Text.ToUpper() != PELTANIXCommon.MtProcessName.Import.ToString().ToUpper() || cmbProcessCategory.Items.Count == 0)
                         {
                             // Every Integration Manager process except Export binds its parameters
-                            // using the category just filled.
+                            // using the category just filled. An Import with categories was bound
+                            // by the category handler, which filling the categories has just run.
                             BindTableLayoutControl(PELTANIXCommon.ProcessType.integrationManager.ToString(), Convert.ToInt32(cmbProcessCategory.SelectedValue));
                         }
                     }
