@@ -246,7 +246,7 @@ namespace PELTANIX.VUE.Scheduler.UI
 						schTypeId = Convert.ToInt32(objScheduler.GetOptions("Scheduler Occurrence Type","Daily",0).Rows[0][0].ToString());
 						// Default recurrence is daily, every 1 day, starting at midnight today
 						// with no end date. The next run is aligned to that start.
-						if(mJobDetails.ScheduleTypeId!=schTypeId)
+						if(mJobDetails.OccurenceTypeId!=schTypeId)
 						{
 							mJobDetails.OccurenceTypeId = schTypeId;
 							mJobDetails.OccurenceIntervel = 1;
@@ -1228,12 +1228,12 @@ namespace PELTANIX.VUE.Scheduler.UI
 
                     if (txtEmailId.Text != string.Empty)
                     {
-                        // Addresses are separated by ';'. Each part is checked, and all invalid
-                        // parts are listed together.
+                        // Addresses are separated by ';', with or without spaces around it. Each
+                        // part is checked, and all invalid parts are listed together.
                         emailIds = txtEmailId.Text.Trim().Split(new char[] { ';' });
                         for (int i = 0; i < emailIds.Length; i++)
                         {
-                            if (!ValidateEmailAddress(emailIds[i]))
+                            if (!ValidateEmailAddress(emailIds[i].Trim()))
                             {
                                 sInvalidEmailIds = sInvalidEmailIds + "\n*" + emailIds[i];
                             }
@@ -1369,7 +1369,7 @@ namespace PELTANIX.VUE.Scheduler.UI
 
                         //keep the step parameters pointing at the new step id
                         DataSet tempds = stepType.Parameters;                        
-                        if (tempds != null && tempds.Tables.Count > 0)
+                        if (tempds != null && tempds.Tables.Count > 0 && tempds.Tables[0].Columns.Contains("StepID"))
                         {
                             foreach (DataRow dr in tempds.Tables[0].Rows)
                             {
@@ -1714,6 +1714,7 @@ namespace PELTANIX.VUE.Scheduler.UI
 		        this.dtpAtTime.ShowUpDown = true;
 		        this.dtpAtTime.Size = new System.Drawing.Size(88, 20);
 		        this.dtpAtTime.TabIndex = 10;
+		        this.dtpAtTime.ValueChanged += new System.EventHandler(this.txtDescription_TextChanged);
 		        // 
 		        // dtpOnDate
 		        // 
@@ -1724,6 +1725,7 @@ namespace PELTANIX.VUE.Scheduler.UI
 		        this.dtpOnDate.Name = "dtpOnDate";
 		        this.dtpOnDate.Size = new System.Drawing.Size(80, 20);
 		        this.dtpOnDate.TabIndex = 9;
+		        this.dtpOnDate.ValueChanged += new System.EventHandler(this.txtDescription_TextChanged);
 		        // 
 		        // label2
 		        // 

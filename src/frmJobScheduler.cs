@@ -249,8 +249,8 @@ namespace PELTANIX.VUE.Scheduler.UI
         }
 
         /// <summary>
-        /// Yes saves without running CheckDetails and then closes. No closes without saving. Cancel
-        /// keeps the form open.
+        /// Yes saves, without running CheckDetails, and then closes. No closes without saving.
+        /// Cancel keeps the form open.
         /// </summary>
         private void btnClose_Click(object sender, EventArgs e)
         {
@@ -263,8 +263,10 @@ namespace PELTANIX.VUE.Scheduler.UI
 
                     if (Response == DialogResult.Yes)
                     {
-                        //Save the scheduling details
+                        //Save the scheduling details, with their summary, as Apply does
+                        mJobDetails.RecurrenceInfo = GetFormattedScheduledDescription();
                         SaveScheduledDetails();
+                        mDetailsChanged = 1;
 
                         //Reset it to unchanged 
                         mIsDataChanged = 0;

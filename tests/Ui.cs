@@ -122,9 +122,14 @@ namespace Scheduler.Tests
                 seen.Add(form);
                 Action<Form> action = modals[index].Value;
                 modals.RemoveAt(index);
-                action(form);
-                if (!form.IsDisposed && form.Visible)
-                    form.Close();
+                // Run from the form's message loop rather than inside this tick, so the message
+                // boxes the action raises are answered too.
+                form.BeginInvoke((Action)(() =>
+                {
+                    action(form);
+                    if (!form.IsDisposed && form.Visible)
+                        form.Close();
+                }));
             }
         }
 
