@@ -791,9 +791,9 @@ namespace PELTANIX.VUE.Scheduler.UI
                 // must still be selected.
                 mJobId = Convert.ToInt64(dgvResults.SelectedRows[0].Cells["JobId"].Value.ToString());
                 objScheduler.DeleteJob(mJobId);
-                // The row is removed only after DeleteJob returns without an exception. The grid
-                // is not reloaded.
-                dgvResults.Rows.Remove(dgvResults.SelectedRows[0]);
+                // The row is removed, from the bound results, only after DeleteJob returns
+                // without an exception. The grid is not reloaded.
+                ((DataRowView)dgvResults.SelectedRows[0].DataBoundItem).Delete();
                 MessageBox.Show("Job deleted successfully", PELTANIXCommon.gMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception ex)
