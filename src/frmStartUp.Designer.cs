@@ -12,6 +12,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
         private System.Windows.Forms.ToolStripSeparator toolStripSeparator3;
         private System.Windows.Forms.ToolStripMenuItem mnuSearchJobs;
+        private System.Windows.Forms.ToolStripMenuItem mnuCreateJob;
         private System.ComponentModel.IContainer components = null;
 
         protected override void Dispose(bool disposing)
@@ -35,6 +36,7 @@ namespace PELTANIX.VUE.Scheduler.UI
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.mnuOpenLog = new System.Windows.Forms.ToolStripMenuItem();
             this.mnuSearchJobs = new System.Windows.Forms.ToolStripMenuItem();
+            this.mnuCreateJob = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator2 = new System.Windows.Forms.ToolStripSeparator();
             this.mnuAbout = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator3 = new System.Windows.Forms.ToolStripSeparator();
@@ -56,6 +58,7 @@ namespace PELTANIX.VUE.Scheduler.UI
             this.toolStripSeparator1,
             this.mnuOpenLog,
             this.mnuSearchJobs,
+            this.mnuCreateJob,
             this.toolStripSeparator2,
             this.mnuAbout,
             this.toolStripSeparator3,
@@ -89,6 +92,13 @@ namespace PELTANIX.VUE.Scheduler.UI
             this.mnuSearchJobs.Size = new System.Drawing.Size(203, 22);
             this.mnuSearchJobs.Text = "Scheduled Jobs";
             this.mnuSearchJobs.Click += new System.EventHandler(this.mnuSearchJobs_Click);
+            // 
+            // mnuCreateJob
+            // 
+            this.mnuCreateJob.Name = "mnuCreateJob";
+            this.mnuCreateJob.Size = new System.Drawing.Size(203, 22);
+            this.mnuCreateJob.Text = "Create Job";
+            this.mnuCreateJob.Click += new System.EventHandler(this.mnuCreateJob_Click);
             // 
             // toolStripSeparator2
             // 
