@@ -93,6 +93,9 @@ namespace PELTANIX.VUE.Scheduler.UI
             try
             {
                 this.FindForm().Close();
+                // The tray icon is taken down while the display is still open; left to the
+                // finalizer it is removed after the display has closed.
+                nfyIconMain.Visible = false;
                 Application.Exit();
             }
             catch (Exception _Exception)

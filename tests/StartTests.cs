@@ -90,6 +90,8 @@ namespace Scheduler.Tests
             using (Process other = Process.Start(new ProcessStartInfo("sleep", "5") { UseShellExecute = false }))
             {
                 string owner;
+                while (File.ReadAllText("/proc/" + other.Id + "/comm").Trim() != "sleep")
+                    System.Threading.Thread.Sleep(10);
                 object[] arguments = { other.Id, null };
                 string info = (string)typeof(frmStartUp).Assembly.GetType("PELTANIX.VUE.Scheduler.UI.ProcessUtils").GetMethod("ExGetProcessInfoByPID").Invoke(null, arguments);
                 owner = (string)arguments[1];
@@ -122,7 +124,9 @@ namespace Scheduler.Tests
                 Ui.WaitFor(() => (menu = Xdotool("search --onlyvisible --name .*").Split('\n').Except(before).FirstOrDefault(w => Geometry(w)[3] > 100)) != null);
                 System.Threading.Thread.Sleep(500);
                 int[] items = Geometry(menu);
-                Xdotool("mousemove " + (items[0] + 30) + " " + (items[1] + items[3] - 12) + " click 1");
+                Xdotool("mousemove " + (items[0] + 30) + " " + (items[1] + items[3] - 12));
+                System.Threading.Thread.Sleep(500);
+                Xdotool("click 1");
                 Assert.True(program.WaitForExit(10000));
             }
             if (tray != null)
