@@ -84,6 +84,33 @@ namespace Scheduler.Tests
             }
         }
 
+        /// <summary>
+        /// A process with this program's name runs: the owner check needs the current user's SID,
+        /// which Mono lacks, so the failure is logged and the start goes on.
+        /// </summary>
+        [Fact]
+        public void StartBesideAnotherCopyLogsTheFailedCheckAndGoesOn()
+        {
+            Ui.Run(() =>
+            {
+                string log = "Scheduler" + DateTime.Now.ToString("yyyyMMdd") + ".txt";
+                File.Delete(log);
+                string copy = Path.Combine(Path.GetTempPath(), Process.GetCurrentProcess().ProcessName);
+                File.Copy("/bin/sleep", copy, true);
+                using (Process other = Process.Start(new ProcessStartInfo(copy, "10") { UseShellExecute = false }))
+                {
+                    Ui.WaitFor(() => Process.GetProcessesByName(Process.GetCurrentProcess().ProcessName).Length > 1);
+                    frmStartUp start = Start();
+                    other.Kill();
+                    Assert.Contains("frmStartup:frmStartUp_Load System.NotImplementedException", File.ReadAllText(log));
+                    Assert.Empty(Ui.Messages);
+                    Menu(start, "mnuAbout");
+                    Assert.Single(Open<frmAbout>());
+                    start.Dispose();
+                }
+            });
+        }
+
         [Fact]
         public void AnotherCopyIsRecognisedByItsOwner()
         {
