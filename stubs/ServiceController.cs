@@ -21,12 +21,12 @@ namespace System.ServiceProcess
 
         public ServiceControllerStatus Status
         {
-            get { return (ServiceControllerStatus)Enum.Parse(typeof(ServiceControllerStatus), Installed(SchedulerStore.Load("ServiceStatePath", "ServiceStateSeed.xml"))["Status"].ToString()); }
+            get { return (ServiceControllerStatus)Enum.Parse(typeof(ServiceControllerStatus), Installed(State())["Status"].ToString()); }
         }
 
         public static ServiceController[] GetServices()
         {
-            return SchedulerStore.Load("ServiceStatePath", "ServiceStateSeed.xml").Rows("Service", r => true).Select(r => new ServiceController(r["ServiceName"].ToString())).ToArray();
+            return State().Rows("Service", r => true).Select(r => new ServiceController(r["ServiceName"].ToString())).ToArray();
         }
 
         public void Start()
@@ -48,9 +48,14 @@ namespace System.ServiceProcess
 
         private void SetStatus(ServiceControllerStatus status)
         {
-            SchedulerStore state = SchedulerStore.Load("ServiceStatePath", "ServiceStateSeed.xml");
+            SchedulerStore state = State();
             Installed(state)["Status"] = status.ToString();
             state.Save();
+        }
+
+        private static SchedulerStore State()
+        {
+            return SchedulerStore.Load("ServiceStatePath", "ServiceStateSeed.xml");
         }
 
         private DataRow Installed(SchedulerStore state)
