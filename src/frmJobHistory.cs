@@ -28,6 +28,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         {
             this.Text = "Job History - " + mJobName;
             dgvHistory.DataSource = new SchedulerBus().GetJobHistory(mJobId);
+            dgvHistory.AutoResizeColumns();
         }
 
         private void btnClose_Click(object sender, EventArgs e)

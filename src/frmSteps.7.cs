@@ -83,7 +83,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                         }
                         Label oLabel = new Label();
                         oLabel.Text = strParam;
-                        oLabel.Anchor = AnchorStyles.Left;
+                        oLabel.Anchor = AnchorStyles.Left | AnchorStyles.Top;
                         TableLayoutPanelCellPosition lblCellpostion = new TableLayoutPanelCellPosition(0, j);
                         // Mandatory parameters, and parameters with DisplayID 9, get a red label.
                         // Both columns must convert to Int32, or Convert throws and the whole bind
@@ -366,7 +366,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                 Label oLabel = new Label();
                                 oLabel.Text = strParam;
                                 oLabel.TextAlign = ContentAlignment.MiddleCenter;
-                                oLabel.Anchor = AnchorStyles.Left;
+                                oLabel.Anchor = AnchorStyles.Left | AnchorStyles.Top;
                                 oLabel.AutoSize = true;
                                 if (Convert.ToInt32(tbl.Rows[i]["IsMandatory"].ToString()) == 1)
                                 {

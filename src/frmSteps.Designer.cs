@@ -70,7 +70,7 @@ namespace PELTANIX.VUE.Scheduler.UI {
                 if (isLabelAssociated) { // If the label is supposed to be displayed.
                     lbl = new System.Windows.Forms.Label();
                     lbl.Text = drArow["DISPLAYTEXT"].ToString().Trim();
-                    lbl.Anchor = System.Windows.Forms.AnchorStyles.Left;
+                    lbl.Anchor = System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Top;
                     lbl.AutoSize = true;
                     if (drArow["ISREQUIRED"] != System.Convert.DBNull && drArow["ISREQUIRED"] != null) {
                         int intIsRequired = System.Convert.ToInt32(drArow["ISREQUIRED"]);
