@@ -270,8 +270,10 @@ namespace PELTANIX.VUE.Scheduler.UI
 							}
 							mJobDetails.EndDate=string.Empty;
 							mJobDetails.RecurrenceInfo = PELTANIXCommon.gScheduledDesctiption;
-							txtRecurring.Text = mJobDetails.RecurrenceInfo;
 						}
+						// A job that is already Daily, for example one switched to One Time and
+						// back, keeps its recurrence and shows its text again.
+						txtRecurring.Text = mJobDetails.RecurrenceInfo;
 					}
 					else
 					{
@@ -426,6 +428,7 @@ namespace PELTANIX.VUE.Scheduler.UI
 				{
 					Cursor.Current = Cursors.Arrow;
 					mObjPELTANIXCommon.LogActivity("frmAddJob:btnSave_Click",ex);
+					MessageBox.Show(ex.Message,PELTANIXCommon.gMessageBoxTitle,MessageBoxButtons.OK,MessageBoxIcon.Error);
 				}
 			}
 
@@ -1016,6 +1019,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                     chkJobFails.Checked = false;
                     txtEmailId.Text = string.Empty;
                     mJobId = -1;
+                    mDeletedSteps = string.Empty;
                     mJobDetails = new JobDetailsType();
                     txtDescription.Text = string.Empty;
                     chkSchedule.Checked = false;

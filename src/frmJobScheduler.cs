@@ -216,20 +216,20 @@ namespace PELTANIX.VUE.Scheduler.UI
         }
 
         /// <summary>
-        /// Builds the summary before validating, so RecurrenceInfo is updated even when
-        /// CheckDetails rejects the entries and nothing is saved.
+        /// Builds the summary only when CheckDetails accepts the entries, so RecurrenceInfo always
+        /// describes what is saved.
         /// </summary>
         private void btnApply_Click(object sender, EventArgs e)
         {
             try
             {
-                // The summary reads the controls as they are now, so it reflects unsaved entries
-                // as well as saved ones.
-                mJobDetails.RecurrenceInfo = GetFormattedScheduledDescription();
-
                 //Check the entered details
                 if (CheckDetails())
                 {
+                    // The summary reads the controls as they are now, the same values that are
+                    // saved below.
+                    mJobDetails.RecurrenceInfo = GetFormattedScheduledDescription();
+
                     //Save the scheduling details
                     SaveScheduledDetails();
                     // Set only after a successful save; a caller can read this flag after the
@@ -249,8 +249,8 @@ namespace PELTANIX.VUE.Scheduler.UI
         }
 
         /// <summary>
-        /// Yes saves, without running CheckDetails, and then closes. No closes without saving.
-        /// Cancel keeps the form open.
+        /// Yes saves and closes when CheckDetails accepts the entries, and otherwise keeps the form
+        /// open. No closes without saving. Cancel keeps the form open.
         /// </summary>
         private void btnClose_Click(object sender, EventArgs e)
         {
@@ -261,7 +261,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                 {
                     DialogResult Response = MessageBox.Show("Do you wish to save changes?", PELTANIXCommon.gMessageBoxTitle, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 
-                    if (Response == DialogResult.Yes)
+                    if (Response == DialogResult.Yes && CheckDetails())
                     {
                         //Save the scheduling details, with their summary, as Apply does
                         mJobDetails.RecurrenceInfo = GetFormattedScheduledDescription();
@@ -667,8 +667,8 @@ namespace PELTANIX.VUE.Scheduler.UI
                 {
                     mJobDetails.DailyFreqTypeId = 1;
 
-                    // NextRunTime is set here only when the time changed, but it is overwritten
-                    // again with StartTime further below.
+                    // NextRunTime is set here only when the time changed, so a next run that has
+                    // already moved on is kept.
                     if (mJobDetails.StartTime != tpOnce.Value.ToLongTimeString())
                     {
                         mJobDetails.StartTime = tpOnce.Value.ToLongTimeString();
@@ -708,11 +708,6 @@ namespace PELTANIX.VUE.Scheduler.UI
                     // reads it back the same way.
                     mJobDetails.EndDate = String.Empty;
                 }
-
-                // Whatever happened above, the next run is always set back to the start date and
-                // time.
-                mJobDetails.NextRunDate = mJobDetails.StartDate;
-                mJobDetails.NextRunTime = mJobDetails.StartTime;
 
                 //Job will run when IsCompleted = N
                 if (mIsDataChanged != 0)

@@ -254,13 +254,12 @@ namespace PELTANIX.VUE.Scheduler.UI
         {
             try
             {
-                // The id goes through the field mJobId because the worker thread reads it later.
-                // If another action changes mJobId before the worker starts, that worker runs a
-                // different job.
+                // The id is handed to the work item, so another action that changes mJobId
+                // before the worker starts does not change the job it runs.
                 mJobId = Convert.ToInt64(dgvResults.SelectedRows[0].Cells["JobId"].Value.ToString());
                 // The service call runs on a pool thread so the form stays responsive during a
                 // long execution. ExecuteProcess shows its MessageBox from that thread.
-                ThreadPool.QueueUserWorkItem(new WaitCallback(ExecuteProcess));
+                ThreadPool.QueueUserWorkItem(new WaitCallback(ExecuteProcess), mJobId);
             }
             catch (Exception ex)
             {
@@ -542,8 +541,8 @@ namespace PELTANIX.VUE.Scheduler.UI
                 else
                     objScheduler.Timeout = 999999;
 
-                // This reads mJobId when the work item runs, not when it was queued.
-                success = objScheduler.Execute(mJobId);
+                // The job id queued with the work item.
+                success = objScheduler.Execute((long)startInfo);
                 if (success == 1)
                 {
                     MessageBox.Show("Job executed successfully.", PELTANIXCommon.gMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -55,9 +55,8 @@ namespace PELTANIX.VUE.Scheduler.UI
                 if (cboServices.SelectedIndex >= 0)
                 {
                     StartService(cboServices.Text);
-                    // The buttons are toggled after StartService returns. StartService catches its
-                    // own errors, so the buttons flip even when the start failed or the service
-                    // was missing.
+                    // The buttons are toggled after StartService returns. A failed start is
+                    // rethrown and skips them, but they still flip when the service was missing.
                     btnStart.Enabled = false;
                     btnStop.Enabled = true;
                 }
@@ -67,6 +66,7 @@ namespace PELTANIX.VUE.Scheduler.UI
             catch (Exception Ex)
             {
                 CommonObj.LogActivity("btnStart_Click", Ex);
+                MessageBox.Show(Ex.Message, PELTANIXCommon.gMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -77,8 +77,8 @@ namespace PELTANIX.VUE.Scheduler.UI
                 if (cboServices.SelectedIndex >= 0)
                 {
                     StopService(cboServices.Text);
-                    // Same as the start handler: the buttons flip even when StopService only
-                    // showed a message or logged an error.
+                    // Same as the start handler: a failed stop skips the buttons, but they flip
+                    // when StopService only showed a message.
                     btnStart.Enabled = true;
                     btnStop.Enabled = false;
                 }
@@ -88,6 +88,7 @@ namespace PELTANIX.VUE.Scheduler.UI
             catch (Exception Ex)
             {
                 CommonObj.LogActivity("btnStop_Click", Ex);
+                MessageBox.Show(Ex.Message, PELTANIXCommon.gMessageBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -225,6 +226,7 @@ namespace PELTANIX.VUE.Scheduler.UI
             catch (Exception ex)
             {
                 CommonObj.LogActivity("StartService", ex);
+                throw;
             }
         }
 
@@ -269,6 +271,7 @@ namespace PELTANIX.VUE.Scheduler.UI
             catch (Exception ex)
             {
                 CommonObj.LogActivity("StopServiceEx", ex);
+                throw;
             }
 
         }

@@ -51,7 +51,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                             DataView _view = dtprocessName.DefaultView;
                             // The selected value goes into the filter unquoted, so it must be a
                             // numeric id. An empty selection gives "ProcessId=", which throws, and
-                            // the empty catch below then swallows it.
+                            // the catch below logs it.
                             _view.RowFilter = string.Format("ProcessId={0}", processNameValue);
                             DataTable _results = _view.ToTable();
                             // Rows[0] expects exactly one match for the selected id. With no match
@@ -232,8 +232,9 @@ namespace PELTANIX.VUE.Scheduler.UI
                     BindTableLayoutControl(PELTANIXCommon.ProcessType.executable.ToString(), Convert.ToInt32(cmbProcessCategory.SelectedValue));
                 }
             }
-            catch (Exception)
+            catch (Exception er)
             {
+                objCommon.LogActivity("frmSteps:cmbProcessCategory_SelectedIndexChanged", er);
             }
         }
 

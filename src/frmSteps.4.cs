@@ -348,12 +348,13 @@ namespace PELTANIX.VUE.Scheduler.UI
                 else
                 {
                     // The fallback path sorts the saved parameters by ParamId and puts the sorted
-                    // copy in place of table 0. Any other tables keep their order after it.
+                    // rows back into table 0. Any other tables keep their order after it.
                     DataView dvSort = adstProcessParams.Tables[0].DefaultView;
                     dvSort.AllowEdit = true;
                     dvSort.Sort = "ParamId asc"; // sets the sort column and sort order
-                    adstProcessParams.Tables.RemoveAt(0);
-                    adstProcessParams.Tables.Add(dvSort.ToTable());
+                    DataTable dtSorted = dvSort.ToTable();
+                    adstProcessParams.Tables[0].Clear();
+                    adstProcessParams.Tables[0].Merge(dtSorted);
 
 
                     // This walks every table row and every control, which costs rows times

@@ -2,9 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using System.Reflection;
+using System.Security;
 using PELTANIX.VUE.Scheduler.Types;
 
 namespace PELTANIX.VUE.Scheduler.UI
@@ -135,11 +137,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                         // taking the picker's value. Dates are written month
                                                         // first as MM/dd/yyyy, two digits each for month and
                                                         // day.
-                                                        if ((ctrl as DateTimePicker).Text.Trim() != string.Empty) FromDate = (ctrl as DateTimePicker).Value.ToString("MM/dd/yyyy");
+                                                        if ((ctrl as DateTimePicker).Text.Trim() != string.Empty) FromDate = (ctrl as DateTimePicker).Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                                     }
                                                     else if (ctrl.Tag.ToString() == "DateTime2")
                                                     {
-                                                        if ((ctrl as DateTimePicker).Text.Trim() != string.Empty) ToDate = (ctrl as DateTimePicker).Value.ToString("MM/dd/yyyy");
+                                                        if ((ctrl as DateTimePicker).Text.Trim() != string.Empty) ToDate = (ctrl as DateTimePicker).Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                             }
@@ -195,7 +197,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                             DateTimePicker dtpck = tblRepparameters.GetControlFromPosition(2, tcp.Row) as DateTimePicker;
                                             if (dtpck != null)
                                             {
-                                                if (dtpck.Text.Trim() != string.Empty) ctrlval = dtpck.Value.ToString("MM/dd/yyyy");
+                                                if (dtpck.Text.Trim() != string.Empty) ctrlval = dtpck.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                             }
                                             else
                                             {
@@ -344,11 +346,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                     {
                                                         if (ctrl.Tag.ToString() == "DateTime1")
                                                         {
-                                                            if ((ctrl as DateTimePicker).Text.Trim() != string.Empty) FromDate = (ctrl as DateTimePicker).Value.ToString("MM/dd/yyyy");
+                                                            if ((ctrl as DateTimePicker).Text.Trim() != string.Empty) FromDate = (ctrl as DateTimePicker).Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                                         }
                                                         else if (ctrl.Tag.ToString() == "DateTime2")
                                                         {
-                                                            if ((ctrl as DateTimePicker).Text.Trim() != string.Empty) ToDate = (ctrl as DateTimePicker).Value.ToString("MM/dd/yyyy");
+                                                            if ((ctrl as DateTimePicker).Text.Trim() != string.Empty) ToDate = (ctrl as DateTimePicker).Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                                         }
                                                     }
                                                 }
@@ -391,7 +393,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                 DateTimePicker dtpck = tblRepparameters.GetControlFromPosition(2, tcp.Row) as DateTimePicker;
                                                 if (dtpck != null)
                                                 {
-                                                    if (dtpck.Text.Trim() != string.Empty) ctrlval = dtpck.Value.ToString("MM/dd/yyyy");
+                                                    if (dtpck.Text.Trim() != string.Empty) ctrlval = dtpck.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                                 }
                                                 else
                                                 {
@@ -578,11 +580,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                 {
                                                     if (ctrls.Tag.ToString() == "DateTime1")
                                                     {
-                                                        FromDate = (ctrls as DateTimePicker).Value.ToString("MM/dd/yyyy");
+                                                        FromDate = (ctrls as DateTimePicker).Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                                     }
                                                     else if (ctrls.Tag.ToString() == "DateTime2")
                                                     {
-                                                        ToDate = (ctrls as DateTimePicker).Value.ToString("MM/dd/yyyy");
+                                                        ToDate = (ctrls as DateTimePicker).Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                                     }
                                                 }
                                             }
@@ -685,11 +687,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                                             {
                                                 if (ctrls.Tag.ToString() == "DateTime1")
                                                 {
-                                                    FromDate = (ctrls as DateTimePicker).Value.ToString("MM/dd/yyyy");
+                                                    FromDate = (ctrls as DateTimePicker).Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                                 }
                                                 else if (ctrls.Tag.ToString() == "DateTime2")
                                                 {
-                                                    ToDate = (ctrls as DateTimePicker).Value.ToString("MM/dd/yyyy");
+                                                    ToDate = (ctrls as DateTimePicker).Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture);
                                                 }
                                             }
                                         }
@@ -762,18 +764,18 @@ namespace PELTANIX.VUE.Scheduler.UI
                         {
                             if (tblRepparameters.GetCellPosition(ctrl).Column == 0)
                             {
-                                // Label, value and operator text are upper-cased before they are
-                                // written.
-                                strPcrXml = strPcrXml + "<LABEL>" + ctrl.Text.ToUpper() + "</LABEL>";
+                                // Label, value and operator text are upper-cased and escaped for
+                                // XML before they are written.
+                                strPcrXml = strPcrXml + "<LABEL>" + SecurityElement.Escape(ctrl.Text.ToUpper()) + "</LABEL>";
                             }
                             if (tblRepparameters.GetCellPosition(ctrl).Column == 2)
                             {
-                                strPcrXml = strPcrXml + "<VALUE>" + ctrl.Text.ToUpper() + "</VALUE>";
+                                strPcrXml = strPcrXml + "<VALUE>" + SecurityElement.Escape(ctrl.Text.ToUpper()) + "</VALUE>";
                                 strValue = ctrl.Text.ToUpper();
                             }
                             if (tblRepparameters.GetCellPosition(ctrl).Column == 1)
                             {
-                                strPcrXml = strPcrXml + "<OPERATOR>" + ctrl.Text.ToUpper() + "</OPERATOR>";
+                                strPcrXml = strPcrXml + "<OPERATOR>" + SecurityElement.Escape(ctrl.Text.ToUpper()) + "</OPERATOR>";
                                 strOperator = ctrl.Text.ToUpper();
                             }
                             if (tblRepparameters.GetCellPosition(ctrl).Column == 3)

@@ -86,9 +86,9 @@ namespace PELTANIX.VUE.Scheduler.UI
                         oLabel.Anchor = AnchorStyles.Left | AnchorStyles.Top;
                         TableLayoutPanelCellPosition lblCellpostion = new TableLayoutPanelCellPosition(0, j);
                         // Mandatory parameters, and parameters with DisplayID 9, get a red label.
-                        // Both columns must convert to Int32, or Convert throws and the whole bind
-                        // fails.
-                        if (Convert.ToInt32(dtDefaultdata.Rows[j]["Mandatory"].ToString()) == 1 || Convert.ToInt32(dtDefaultdata.Rows[j]["DisplayID"].ToString()) == 9)
+                        // Mandatory must convert to Int32, or Convert throws and the whole bind
+                        // fails. A null DisplayID is not 9.
+                        if (Convert.ToInt32(dtDefaultdata.Rows[j]["Mandatory"].ToString()) == 1 || (!(dtDefaultdata.Rows[j]["DisplayID"] is DBNull) && Convert.ToInt32(dtDefaultdata.Rows[j]["DisplayID"]) == 9))
                         {
                             oLabel.ForeColor = Color.Red;
                         }
@@ -229,16 +229,20 @@ namespace PELTANIX.VUE.Scheduler.UI
                             if (type == PELTANIXCommon.ProcessType.tracking.ToString())
                             {
                                 Combo.Tag = "T" + dtDefaultdata.Rows[j]["paramid"];
-                                // The tag is a prefix ("T" for tracking or smartview, "R" for
-                                // reports) plus the param id. Substring(1) removes the prefix, so
-                                // "T42" passes "42". For reportsmartvue no branch matches, so the
-                                // combo stays empty and has no tag.
+                                // The tag is a prefix ("T" for tracking, smartview or
+                                // reportsmartvue, "R" for reports) plus the param id. Substring(1)
+                                // removes the prefix, so "T42" passes "42".
                                 FillDynamicCombo(Combo.Tag.ToString().Substring(1), PELTANIXCommon.ProcessType.tracking.ToString());
                             }
                             else if (type == PELTANIXCommon.ProcessType.smartview.ToString())
                             {
                                 Combo.Tag = "T" + dtDefaultdata.Rows[j]["paramid"];
                                 FillDynamicCombo(Combo.Tag.ToString().Substring(1), PELTANIXCommon.ProcessType.smartview.ToString());
+                            }
+                            else if (type == PELTANIXCommon.ProcessType.reportsmartvue.ToString())
+                            {
+                                Combo.Tag = "T" + dtDefaultdata.Rows[j]["paramid"];
+                                FillDynamicCombo(Combo.Tag.ToString().Substring(1), PELTANIXCommon.ProcessType.reportsmartvue.ToString());
                             }
                             else if (type == PELTANIXCommon.ProcessType.reports.ToString())
                             {

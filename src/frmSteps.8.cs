@@ -651,7 +651,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                     {
                         // A label counts as associated only when the column converts to 1. This
                         // value and LabelValue are not used further in this method.
-                        bool IsLabelAssociated = (((drTableField["ISLABELASSOCIATED"]) != null) ? ((Convert.ToInt16(drTableField["ISLABELASSOCIATED"]) == 1) ? true : false) : false);
+                        bool IsLabelAssociated = (((drTableField["ISLABELASSOCIATED"]) != DBNull.Value) ? ((Convert.ToInt16(drTableField["ISLABELASSOCIATED"]) == 1) ? true : false) : false);
                         string LabelValue = drTableField["DISPLAYTEXT"].ToString().Trim();
                         switch (ctlType.ToString().Trim())
                         {
@@ -696,11 +696,11 @@ namespace PELTANIX.VUE.Scheduler.UI
         private List<string> GetListControls()
         {
             List<string> lstControls = new List<string>();
-            lstControls.Add("CheckedListBox");
+            lstControls.Add("System.Windows.Forms.CheckedListBox");
             lstControls.Add("System.Windows.Forms.ComboBox");
             lstControls.Add("PELTANIX.Windows.Controls.UltraComboBoxTextBox");
             lstControls.Add("PELTANIX.Windows.Controls.UltraComboEditor");
-            lstControls.Add("ListBox");
+            lstControls.Add("System.Windows.Forms.ListBox");
             lstControls.Add("OptionSet");
             return lstControls;
         }

@@ -25,7 +25,6 @@ namespace PELTANIX.VUE.Scheduler.UI {
                 intRowPosition = tpnlEntity.RowCount;
             }
             tpnlEntity.RowCount += intRowCount;
-            tpnlEntity.RowCount = intRowCount;
 
             if (tpnlEntity.RowCount > 0) {
                 if (this.cboProcessName.Text.ToUpper().Equals(PELTANIXCommon.MtProcessName.Export.ToString().ToUpper())) {

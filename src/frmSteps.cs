@@ -544,10 +544,12 @@ namespace PELTANIX.VUE.Scheduler.UI
         /// <param name="e"></param>
         private void btnPrinter_Click(object sender, EventArgs e)
         {
-            PrintDialog objPrinterDialog = new PrintDialog();
-            // The dialog result is not read, so the printer choice made in this dialog is not
-            // stored.
-            objPrinterDialog.ShowDialog();
+            using (PrintDialog objPrinterDialog = new PrintDialog())
+            {
+                // The printer chosen in the dialog becomes the step's printer.
+                if (objPrinterDialog.ShowDialog() == DialogResult.OK)
+                    cmbPrinterList.Text = objPrinterDialog.PrinterSettings.PrinterName;
+            }
         }
 
         private void cboType_SelectedIndexChanged_1(object sender, EventArgs e)

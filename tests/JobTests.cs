@@ -185,6 +185,27 @@ namespace Scheduler.Tests
             });
         }
 
+        [Fact]
+        public void RecurringJobKeepsItsRecurrenceAndNextRunWhenChanged()
+        {
+            Ui.Run(() =>
+            {
+                frmAddJob job = OpenJob(1);
+                Ui.Get<RadioButton>(job, "optOneTime").Checked = true;
+                Ui.Get<RadioButton>(job, "optRecurring").Checked = true;
+                Assert.Equal("Occurs every 1 day(s), at 1:00:00 AM starting from 01/01/2026.", Text(job, "txtRecurring"));
+
+                Ui.OnModal<frmJobScheduler>(dialog =>
+                {
+                    Choose(dialog, "cmbDaily", "2");
+                    Ui.Answer(DialogResult.Yes);
+                    Click(dialog, "btnClose");
+                });
+                Click(job, "btnChange");
+                Assert.Equal(new object[] { 2, "12/15/2026", "1:00:00 AM" }, new object[] { job.mJobDetails.OccurenceIntervel, job.mJobDetails.NextRunDate, job.mJobDetails.NextRunTime });
+            });
+        }
+
         [Theory]
         [InlineData("Daily", "Occurs every 2 day(s), every 15 minute(s) between 8:00:00 AM and 5:00:00 PM starting from 12/01/2026 to 12/31/2026.", 1, 2, "0", 0, 2)]
         [InlineData("Weekly", "Occurs every 1 week(s), on Monday, Friday,  at 12:00:00 AM starting from 12/01/2026.", 2, 1, "1000100", 0, 1)]
@@ -257,9 +278,12 @@ namespace Scheduler.Tests
                 Ui.Get<RadioButton>(dialog, "rbNoEndDate").Checked = true;
                 Choose(dialog, "cmbOccurs", "Weekly");
                 Click(dialog, "btnApply");
+                Ui.Answer(DialogResult.Yes);
+                Click(dialog, "btnClose");
 
-                Assert.Equal(new[] { "Hour(s) value should be <= 24.", "Starting time should be less than ending time.", "Start date should be less than end date.", "Please select atleast one day." }, Ui.Messages);
+                Assert.Equal(new[] { "Hour(s) value should be <= 24.", "Starting time should be less than ending time.", "Start date should be less than end date.", "Please select atleast one day.", "Do you wish to save changes?", "Please select atleast one day." }, Ui.Messages);
                 Assert.Equal(0, dialog.mDetailsChanged);
+                Assert.True(dialog.Visible);
             });
         }
 
@@ -296,11 +320,14 @@ namespace Scheduler.Tests
             Ui.Run(() =>
             {
                 frmAddJob job = OpenJob(3);
-                Ui.Answer(DialogResult.Yes);
+                Ui.Get<DataGridView>(job, "dgvSteps").Rows[0].Selected = true;
+                Ui.Answer(DialogResult.Yes, DialogResult.Yes);
+                Click(job, "btnDeleteStep");
                 Click(job, "btnDelete");
                 Assert.Equal("1", new SchedulerBus().GetScheduledJobs("", "", "", "", "", "", "show").Tables[0].Rows[0]["IsDeleted"].ToString());
                 Assert.Equal(-1, job.mJobId);
                 Assert.Equal(string.Empty, Text(job, "txtJobName"));
+                Assert.Equal(string.Empty, job.mDeletedSteps);
 
                 Ui.Get<TextBox>(job, "txtJobName").Text = "Draft";
                 Ui.Answer(DialogResult.No);
@@ -312,7 +339,7 @@ namespace Scheduler.Tests
                 Ui.Answer(DialogResult.Yes);
                 Click(job, "btnClose");
                 Assert.True(job.IsDisposed);
-                Assert.Equal(new[] { "Are you sure you want to delete this job?", "Job deleted successfully", "Do you wish to save changes?", "Information saved successfully.", "Do you wish to save changes?" }, Ui.Messages);
+                Assert.Equal(new[] { "Are you sure you want to delete this step?", "Are you sure you want to delete this job?", "Job deleted successfully", "Do you wish to save changes?", "Information saved successfully.", "Do you wish to save changes?" }, Ui.Messages);
                 Assert.Equal("Kept", new SchedulerBus().GetJobDetails(4).JobName);
             });
         }

@@ -2,10 +2,12 @@ using System;
 using System.Collections;
 using System.Data;
 using System.Drawing;
+using System.Globalization;
 using System.Linq;
 using System.Windows.Forms;
 using PELTANIX.VUE.Scheduler.Types;
 using PELTANIX.VUE.Scheduler.UI;
+using PELTANIX.VUE.Scheduler.UI.Service;
 using Xunit;
 using static Scheduler.Tests.StepTests;
 
@@ -76,7 +78,19 @@ namespace Scheduler.Tests
                 Ui.Get<TextBox>(form, "txtTo").Text = "boss@example.com";
                 Ui.Get<TextBox>(form, "txtSubject").Text = "Daily sales";
 
-                frmSteps edit = ApplyAndReopen(form, steps);
+                // Dates are stored month/day/year with slashes, whatever the regional separator.
+                CultureInfo culture = CultureInfo.CurrentCulture;
+                CultureInfo.CurrentCulture = new CultureInfo("en-US") { DateTimeFormat = { DateSeparator = "-" } };
+                frmSteps edit;
+                try
+                {
+                    edit = ApplyAndReopen(form, steps);
+                }
+                finally
+                {
+                    CultureInfo.CurrentCulture = culture;
+                }
+                Assert.Equal("<DateBetween><FromDate>03/01/2026</FromDate><ToDate>03/31/2026</ToDate></DateBetween>", ((JobStepsType)steps[0]).Parameters.Tables[0].Rows[1]["ParamValue"]);
                 Assert.Equal(new[] { "CrystalReports", "Sales Reports", "Daily Sales Summary", "Excel", "Email", "boss@example.com", "Daily sales" },
                     new[] { "cboType", "cboProcessName", "cmbProcessCategory", "cmbOutputFormat", "cmbDestination", "txtTo", "txtSubject" }.Select(c => Text(edit, c)));
                 Assert.True(Ui.Get<Panel>(edit, "pnlEmail").Visible);
@@ -87,6 +101,25 @@ namespace Scheduler.Tests
                 Assert.Equal("Apex Traders", Cell(edit, 2, 2).Text);
                 Assert.True(((CheckBox)Cell(edit, 2, 3)).Checked);
                 Assert.Equal("big orders", Cell(edit, 2, 4).Text);
+            });
+        }
+
+        [Fact]
+        public void ListBoxFieldIsFilledFromItsList()
+        {
+            Ui.Run(() =>
+            {
+                SchedulerStore store = SchedulerStore.Load();
+                DataRow field = store.NewRow("TABLEFIELD");
+                string[] values = { "TABLEFIELDID", "1008", "SUBCATEGORYLAYOUTID", "1", "ROWNO", "8", "COLUMNNO", "1", "ISSORTABLE", "0", "ISREQUIRED", "0", "DISPLAYTEXT", "Regions",
+                    "DATATYPEDESCRIPTION", "String", "DATAMODEDESCRIPTION", "VALUE", "DISPLAYTYPENAME", "UltraListBox", "DISPLAYTYPENAMESPACE", "PELTANIX.Windows.Controls", "FIELDNAME", "Regions", "LISTID", "1" };
+                for (int i = 0; i < values.Length; i += 2)
+                    field[values[i]] = values[i + 1];
+                store.Save();
+
+                frmSteps form = NewStep(new ArrayList(), "CrystalReports", "Sales Reports", "Daily Sales Summary");
+                ListBox list = Ui.Get<TableLayoutPanel>(form, "tblRepparameters").Controls.OfType<ListBox>().Single();
+                Assert.Equal(new[] { "North", "South", "East", "West" }, ((DataTable)list.DataSource).Rows.Cast<DataRow>().Select(r => r["VALUE"].ToString()));
             });
         }
 
