@@ -196,7 +196,7 @@ namespace PELTANIX.VUE.Scheduler.UI
             {
                 Process _CurProcess = System.Diagnostics.Process.GetCurrentProcess();
 
-                string _PID = string.Empty;
+                string _ownerSid = string.Empty;
                 string _result = string.Empty;
 
                 // Matching is by executable name on this machine, so a renamed copy is not
@@ -207,12 +207,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                 {
                     if (_PrevProcess.Id != _CurProcess.Id)
                     {
-                        _result = ProcessUtils.ExGetProcessInfoByPID(_PrevProcess.Id, out _PID);
+                        _result = ProcessUtils.ExGetProcessInfoByPID(_PrevProcess.Id, out _ownerSid);
 
                         // Only a copy owned by the same Windows user counts, so other users on the
-                        // same machine can each run one instance. _PID holds the owner SID
-                        // returned by ExGetProcessInfoByPID, despite its name.
-                        if (_PID == WindowsIdentity.GetCurrent().User.Value)
+                        // same machine can each run one instance.
+                        if (_ownerSid == WindowsIdentity.GetCurrent().User.Value)
                         {
                             isProcessRunning = true;
                             break;

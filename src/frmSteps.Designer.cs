@@ -47,7 +47,6 @@ namespace PELTANIX.VUE.Scheduler.UI {
             }
             System.Collections.Generic.List<System.Data.DataRow> lstRowsField;
 
-            // Code explanation.
             // This foreach loop will create the controls.
             foreach (System.Data.DataRow drArow in lstRows) {
                 intColPosition = 0;
@@ -62,7 +61,6 @@ namespace PELTANIX.VUE.Scheduler.UI {
                     }
                 }
 
-                // Code explanation.
                 // This will something like First Name etc. inside the Field Box.
                 object objTemp = drArow["ISLABELASSOCIATED"];
                 bool isLabelAssociated = objTemp != System.Convert.DBNull && objTemp != null && System.Convert.ToInt16(objTemp) == 1;
@@ -99,27 +97,26 @@ namespace PELTANIX.VUE.Scheduler.UI {
                     CboTrackDate.Items.Add(PELTANIXCommon.DateRange.Custom.ToString());
                     CboTrackDate.Items.Add(PELTANIXCommon.DateRange.CustomReference.ToString());
                     CboTrackDate.SelectedIndex = 1;
-                    System.Windows.Forms.TableLayoutPanelCellPosition coordinates_3 = new System.Windows.Forms.TableLayoutPanelCellPosition(1, intRowPosition);
+                    System.Windows.Forms.TableLayoutPanelCellPosition operatorPosition = new System.Windows.Forms.TableLayoutPanelCellPosition(1, intRowPosition);
                     CboTrackDate.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-                    tpnlEntity.SetCellPosition(CboTrackDate, coordinates_3);
+                    tpnlEntity.SetCellPosition(CboTrackDate, operatorPosition);
                     tpnlEntity.Controls.Add(CboTrackDate);
                     CboTrackDate.SelectedIndexChanged += this.CboTrackDate_SelectedIndexChanged;
                 }
                 else {
-                    System.Windows.Forms.Label OrdIdLbl = new System.Windows.Forms.Label();
+                    System.Windows.Forms.Label operatorLabel = new System.Windows.Forms.Label();
                     if (drArow["OperatorDescription"].ToString() != string.Empty) {
-                        OrdIdLbl.Text = drArow["OperatorDescription"].ToString();
+                        operatorLabel.Text = drArow["OperatorDescription"].ToString();
                     }
                     else {
-                        OrdIdLbl.Text = "Equal To";
+                        operatorLabel.Text = "Equal To";
                     }
-                    OrdIdLbl.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-                    OrdIdLbl.Tag = drArow["DESCRIPTION"] == System.Convert.DBNull ? string.Empty : drArow["DESCRIPTION"].ToString().Trim();
+                    operatorLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+                    operatorLabel.Tag = drArow["DESCRIPTION"] == System.Convert.DBNull ? string.Empty : drArow["DESCRIPTION"].ToString().Trim();
                     System.Windows.Forms.TableLayoutPanelCellPosition coordinates = new System.Windows.Forms.TableLayoutPanelCellPosition(1, intRowPosition);
-                    tpnlEntity.SetCellPosition(OrdIdLbl, coordinates);
-                    tpnlEntity.Controls.Add(OrdIdLbl);
+                    tpnlEntity.SetCellPosition(operatorLabel, coordinates);
+                    tpnlEntity.Controls.Add(operatorLabel);
                 }
-                // Code explanation.
                 // This function creates the control.
                 System.Windows.Forms.Control ctrl = this.CreateControl(drArow, lstRowsField);
 

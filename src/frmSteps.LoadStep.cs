@@ -186,9 +186,9 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                 }
                                                 else if (cboTemp.SelectedItem.ToString().ToLower() == PELTANIXCommon.DateRange.CustomReference.ToString().ToLower())
                                                 {
-                                                    int intFYear = 0;
-                                                    int intFyYear = 0;
-                                                    int intCYr = 0;
+                                                    int intMonths = 0;
+                                                    int intDays = 0;
+                                                    int intYears = 0;
                                                     var panelTemp = ((tblRepparameters.GetControlFromPosition(2, oTablay1.Row)) as Panel);
                                                     // The custom reference value is read from between
                                                     // <fromdate> and </fromdate> with a case-insensitive
@@ -200,11 +200,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                     // case-sensitively and in order. A missing marker
                                                     // makes IndexOf return -1, and Substring then
                                                     // throws.
-                                                    intFYear = Convert.ToInt32(strCustomValue.Substring(0, strCustomValue.IndexOf("m")));
+                                                    intMonths = Convert.ToInt32(strCustomValue.Substring(0, strCustomValue.IndexOf("m")));
                                                     strCustomValue = strCustomValue.Substring(strCustomValue.IndexOf("m") + 1);
-                                                    intFyYear = Convert.ToInt32(strCustomValue.Substring(0, strCustomValue.IndexOf("d")));
+                                                    intDays = Convert.ToInt32(strCustomValue.Substring(0, strCustomValue.IndexOf("d")));
                                                     strCustomValue = strCustomValue.Substring(strCustomValue.IndexOf("d") + 1);
-                                                    intCYr = Convert.ToInt32(strCustomValue.Substring(0, strCustomValue.IndexOf("y")));
+                                                    intYears = Convert.ToInt32(strCustomValue.Substring(0, strCustomValue.IndexOf("y")));
                                                     // Each number goes to the NumericUpDown whose Tag is
                                                     // MM, DD or YY. A value outside that control's
                                                     // Minimum and Maximum throws.
@@ -214,15 +214,15 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                         {
                                                             if (CtrlNumeric.Tag.ToString() == "MM")
                                                             {
-                                                                (CtrlNumeric as NumericUpDown).Value = intFYear;
+                                                                (CtrlNumeric as NumericUpDown).Value = intMonths;
                                                             }
                                                             else if (CtrlNumeric.Tag.ToString() == "DD")
                                                             {
-                                                                (CtrlNumeric as NumericUpDown).Value = intFyYear;
+                                                                (CtrlNumeric as NumericUpDown).Value = intDays;
                                                             }
                                                             else if (CtrlNumeric.Tag.ToString() == "YY")
                                                             {
-                                                                (CtrlNumeric as NumericUpDown).Value = intCYr;
+                                                                (CtrlNumeric as NumericUpDown).Value = intYears;
                                                             }
                                                         }
                                                     }
@@ -554,34 +554,34 @@ namespace PELTANIX.VUE.Scheduler.UI
                                             else if (control is Panel && control.Tag.ToString() == "CustomRef")
                                             {
                                                 string strTemp = control.Text;
-                                                int intFYear = 0;
-                                                int intFyYear = 0;
-                                                int intCYr = 0;
+                                                int intMonths = 0;
+                                                int intDays = 0;
+                                                int intYears = 0;
                                                 // The CustomRef panel's text is parsed as
                                                 // "<n>m<n>d<n>y" inside <fromdate>, as above. A
                                                 // missing tag or marker throws.
                                                 strTemp = strTemp.Substring(strTemp.ToUpper().IndexOf("<fromdate>".ToUpper()) + "<fromdate>".Length);
                                                 strTemp = strTemp.Substring(0, strTemp.ToUpper().IndexOf("</fromdate>".ToUpper()));
-                                                intFYear = Convert.ToInt32(strTemp.Substring(0, strTemp.IndexOf("m")));
+                                                intMonths = Convert.ToInt32(strTemp.Substring(0, strTemp.IndexOf("m")));
                                                 strTemp = strTemp.Substring(strTemp.IndexOf("m") + 1);
-                                                intFyYear = Convert.ToInt32(strTemp.Substring(0, strTemp.IndexOf("d")));
+                                                intDays = Convert.ToInt32(strTemp.Substring(0, strTemp.IndexOf("d")));
                                                 strTemp = strTemp.Substring(strTemp.IndexOf("d") + 1);
-                                                intCYr = Convert.ToInt32(strTemp.Substring(0, strTemp.IndexOf("y")));
+                                                intYears = Convert.ToInt32(strTemp.Substring(0, strTemp.IndexOf("y")));
                                                 foreach (Control CtrlNumeric in control.Controls)
                                                 {
                                                     if (CtrlNumeric is NumericUpDown)
                                                     {
                                                         if (CtrlNumeric.Tag.ToString() == "MM")
                                                         {
-                                                            (CtrlNumeric as NumericUpDown).Value = intFYear;
+                                                            (CtrlNumeric as NumericUpDown).Value = intMonths;
                                                         }
                                                         else if (CtrlNumeric.Tag.ToString() == "DD")
                                                         {
-                                                            (CtrlNumeric as NumericUpDown).Value = intFyYear;
+                                                            (CtrlNumeric as NumericUpDown).Value = intDays;
                                                         }
                                                         else if (CtrlNumeric.Tag.ToString() == "YY")
                                                         {
-                                                            (CtrlNumeric as NumericUpDown).Value = intCYr;
+                                                            (CtrlNumeric as NumericUpDown).Value = intYears;
                                                         }
                                                     }
 

@@ -121,8 +121,8 @@ namespace PELTANIX.VUE.Scheduler.UI
                                         // On date rows, column 1 is expected to hold the operator
                                         // ComboBox, and column 2 holds the control for that
                                         // operator.
-                                        ComboBox lblop = tblRepparameters.GetControlFromPosition(1, tcp.Row) as ComboBox;
-                                        if (lblop.SelectedItem.ToString().ToLower() == "between")
+                                        ComboBox cboOperator = tblRepparameters.GetControlFromPosition(1, tcp.Row) as ComboBox;
+                                        if (cboOperator.SelectedItem.ToString().ToLower() == "between")
                                         {
                                             Panel panDateBetween = tblRepparameters.GetControlFromPosition(2, tcp.Row) as Panel;
                                             string FromDate = string.Empty;
@@ -150,7 +150,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                             // <DateBetween><FromDate>..</FromDate><ToDate>..</ToDate></DateBetween>.
                                             ctrlval = string.Format("<DateBetween><FromDate>{0}</FromDate><ToDate>{1}</ToDate></DateBetween>", FromDate, ToDate);
                                         }
-                                        else if (lblop.SelectedItem.ToString().ToLower() == PELTANIXCommon.DateRange.CustomReference.ToString().ToLower())
+                                        else if (cboOperator.SelectedItem.ToString().ToLower() == PELTANIXCommon.DateRange.CustomReference.ToString().ToLower())
                                         {
                                             Panel panCustomRef = tblRepparameters.GetControlFromPosition(2, tcp.Row) as Panel;
                                             // A spinner that is missing or has another tag leaves
@@ -182,7 +182,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                             // "<Date><FromDate>1m2d0y</FromDate></Date>".
                                             ctrlval = string.Format("<Date><FromDate>{0}m{1}d{2}y</FromDate></Date>", monthvalue, datevalue, yearvalue);
                                         }
-                                        else if (lblop.SelectedItem.ToString().ToLower() == PELTANIXCommon.DateRange.Custom.ToString().ToLower())
+                                        else if (cboOperator.SelectedItem.ToString().ToLower() == PELTANIXCommon.DateRange.Custom.ToString().ToLower())
                                         {
                                             ComboBox cmbRange = tblRepparameters.GetControlFromPosition(2, tcp.Row) as ComboBox;
                                             // For the Custom operator, the range is stored as the
@@ -208,7 +208,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                         // The operator is stored as the selected item's text in
                                         // its original case, although the comparisons above ignore
                                         // case.
-                                        drck["Operator"] = lblop.SelectedItem.ToString();
+                                        drck["Operator"] = cboOperator.SelectedItem.ToString();
                                         dt.Rows.Add(drck);
                                     }
                                 }
@@ -334,8 +334,8 @@ namespace PELTANIX.VUE.Scheduler.UI
                                             drck["ParamType"] = Convert.ToString((r["DESCRIPTION"] == DBNull.Value ? string.Empty : r["DESCRIPTION"].ToString().Trim()));
                                             string ctrlval = string.Empty;
                                             TableLayoutPanelCellPosition tcp = tblRepparameters.GetCellPosition(ctrls[0]);
-                                            ComboBox lblop = tblRepparameters.GetControlFromPosition(1, tcp.Row) as ComboBox;
-                                            if (lblop.SelectedItem.ToString().ToLower() == "between")
+                                            ComboBox cboOperator = tblRepparameters.GetControlFromPosition(1, tcp.Row) as ComboBox;
+                                            if (cboOperator.SelectedItem.ToString().ToLower() == "between")
                                             {
                                                 Panel panDateBetween = tblRepparameters.GetControlFromPosition(2, tcp.Row) as Panel;
                                                 string FromDate = string.Empty;
@@ -356,7 +356,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                 }
                                                 ctrlval = string.Format("<DateBetween><FromDate>{0}</FromDate><ToDate>{1}</ToDate></DateBetween>", FromDate, ToDate);
                                             }
-                                            else if (lblop.SelectedItem.ToString().ToLower() == PELTANIXCommon.DateRange.CustomReference.ToString().ToLower())
+                                            else if (cboOperator.SelectedItem.ToString().ToLower() == PELTANIXCommon.DateRange.CustomReference.ToString().ToLower())
                                             {
                                                 Panel panCustomRef = tblRepparameters.GetControlFromPosition(2, tcp.Row) as Panel;
                                                 int monthvalue = 0;
@@ -383,7 +383,7 @@ namespace PELTANIX.VUE.Scheduler.UI
 
                                                 ctrlval = string.Format("<Date><FromDate>{0}m{1}d{2}y</FromDate></Date>", monthvalue, datevalue, yearvalue);
                                             }
-                                            else if (lblop.SelectedItem.ToString().ToLower() == PELTANIXCommon.DateRange.Custom.ToString().ToLower())
+                                            else if (cboOperator.SelectedItem.ToString().ToLower() == PELTANIXCommon.DateRange.Custom.ToString().ToLower())
                                             {
                                                 ComboBox cmbRange = tblRepparameters.GetControlFromPosition(2, tcp.Row) as ComboBox;
                                                 ctrlval = cmbRange.Text;
@@ -401,7 +401,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                 }
                                             }
                                             drck["ParamValue"] = ctrlval;
-                                            drck["Operator"] = lblop.SelectedItem.ToString();
+                                            drck["Operator"] = cboOperator.SelectedItem.ToString();
                                             dt.Rows.Add(drck);
                                         }
                                     }
