@@ -592,7 +592,7 @@ namespace PELTANIX.VUE.Scheduler.UI
 					if(dgvSteps.RowCount>0)
 					{
 						// Key value 13 is Enter.
-						if(e.KeyValue==13)
+						if(e.KeyValue==(int)Keys.Enter)
 						{
 							AddEditStep(Convert.ToInt64(dgvSteps.Rows[dgvSteps.SelectedRows[0].Index].Cells["StepId"].Value.ToString()));
 							//KeyDowned flag is stored inside dgv, which stops the propagation of Enter

@@ -970,11 +970,11 @@ namespace PELTANIX.VUE.Scheduler.UI
                 switch (cmbOccurs.Text.ToUpper())
                 {
                     case "DAILY":
-                        strDescription = strDescription + "every " + cmbDaily.Text.ToString() + " day(s)";
+                        strDescription = strDescription + "every " + cmbDaily.Text + " day(s)";
 
                         if (rbOccursOnce.Checked)
                         {
-                            strDescription = strDescription + ", at " + tpOnce.Text.ToString();
+                            strDescription = strDescription + ", at " + tpOnce.Text;
                         }
                         else if (rbOccursDaily.Checked)
                         {
@@ -982,61 +982,61 @@ namespace PELTANIX.VUE.Scheduler.UI
                             // A unit value of "2" means minutes; any other value is described as
                             // hours.
                             if (cmbTime.SelectedValue.ToString() == "2") desc = " minute(s) ";
-                            strDescription = strDescription + ", every " + cmbEveryDay.Text.ToString() + desc + "between ";
-                            strDescription = strDescription + tpStartingAt.Text.ToString() + " and " + tpEndingAt.Text.ToString();
+                            strDescription = strDescription + ", every " + cmbEveryDay.Text + desc + "between ";
+                            strDescription = strDescription + tpStartingAt.Text + " and " + tpEndingAt.Text;
                         }
 
                         break;
 
                     case "WEEKLY":
-                        strDescription = strDescription + "every " + cmbWeekly.Text.ToString() + " week(s)";
+                        strDescription = strDescription + "every " + cmbWeekly.Text + " week(s)";
 
                         if (rbOccursOnce.Checked)
                         {
                             // GetSelectedWeekNames leaves a trailing ", " after the last day. For
                             // example, Monday and Friday give "on Monday, Friday,  at ...".
-                            strDescription = strDescription + ", on " + GetSelectedWeekNames() + " at " + tpOnce.Text.ToString();
+                            strDescription = strDescription + ", on " + GetSelectedWeekNames() + " at " + tpOnce.Text;
                         }
                         else if (rbOccursDaily.Checked)
                         {
                             strDescription = strDescription + ", on " + GetSelectedWeekNames();
                             string desc = " hour(s) ";
                             if (cmbTime.SelectedValue.ToString() == "2") desc = " minute(s) ";
-                            strDescription = strDescription + " every " + cmbEveryDay.Text.ToString() + desc + "between ";
-                            strDescription = strDescription + tpStartingAt.Text.ToString() + " and " + tpEndingAt.Text.ToString();
+                            strDescription = strDescription + " every " + cmbEveryDay.Text + desc + "between ";
+                            strDescription = strDescription + tpStartingAt.Text + " and " + tpEndingAt.Text;
                         }
                         break;
 
                     case "MONTHLY":
                         if (rbMonthly_Day.Checked)
                         {
-                            strDescription = strDescription + "every " + cmbDayEveryMonth.Text.ToString() + " month(s) on day ";
-                            strDescription = strDescription + " " + cmbDayMonth.Text.ToString() + " of that month";
+                            strDescription = strDescription + "every " + cmbDayEveryMonth.Text + " month(s) on day ";
+                            strDescription = strDescription + " " + cmbDayMonth.Text + " of that month";
                         }
                         else if (rbMonthly_Period.Checked)
                         {
-                            strDescription = strDescription + "every " + cmbEveryMonth.Text.ToString() + " month(s) on the " + cmbWeekInterval.Text.ToString();
-                            strDescription = strDescription + " " + cmbDays.Text.ToString() + " of that month";
+                            strDescription = strDescription + "every " + cmbEveryMonth.Text + " month(s) on the " + cmbWeekInterval.Text;
+                            strDescription = strDescription + " " + cmbDays.Text + " of that month";
                         }
                         if (rbOccursOnce.Checked)
                         {
-                            strDescription = strDescription + ",at " + tpOnce.Text.ToString();
+                            strDescription = strDescription + ",at " + tpOnce.Text;
                         }
                         else if (rbOccursDaily.Checked)
                         {
                             string desc = " hour(s) ";
                             if (cmbTime.SelectedValue.ToString() == "2") desc = " minute(s) ";
-                            strDescription = strDescription + ", every " + cmbEveryDay.Text.ToString() + desc + "between ";
-                            strDescription = strDescription + tpStartingAt.Text.ToString() + " and " + tpEndingAt.Text.ToString();
+                            strDescription = strDescription + ", every " + cmbEveryDay.Text + desc + "between ";
+                            strDescription = strDescription + tpStartingAt.Text + " and " + tpEndingAt.Text;
                         }
                         break;
                 }
 
-                strDescription = strDescription + " starting from " + tpStartingDate.Text.ToString();
+                strDescription = strDescription + " starting from " + tpStartingDate.Text;
 
                 if (rbEndDate.Checked)
                 {
-                    strDescription = strDescription + " to " + tpEndDate.Text.ToString();
+                    strDescription = strDescription + " to " + tpEndDate.Text;
                 }
 
                 // Example: "Occurs every 2 day(s), every 15 minute(s) between 08:00:00 and

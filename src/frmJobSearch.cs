@@ -214,7 +214,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                 {
                     // Key value 13 is Enter. SuppressKeyPress stops the grid from also moving to
                     // the next row.
-                    if (e.KeyValue == 13)
+                    if (e.KeyValue == (int)Keys.Enter)
                     {
                         OpenJobDetailsForm();
                         e.SuppressKeyPress = true;
@@ -353,7 +353,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyValue == (int)Keys.Enter)
                 {
                     FillJobDetails();
                 }
@@ -372,7 +372,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyValue == (int)Keys.Enter)
                 {
                     FillJobDetails();
                 }
@@ -391,7 +391,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyValue == (int)Keys.Enter)
                 {
                     FillJobDetails();
                 }
@@ -410,7 +410,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyValue == (int)Keys.Enter)
                 {
                     FillJobDetails();
                 }
@@ -429,7 +429,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyValue == (int)Keys.Enter)
                 {
                     FillJobDetails();
                 }
@@ -448,7 +448,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         {
             try
             {
-                if (e.KeyValue == 13)
+                if (e.KeyValue == (int)Keys.Enter)
                 {
                     FillJobDetails();
                 }

@@ -32,9 +32,9 @@ namespace PELTANIX.VUE.Scheduler.UI
             {
                 // Multiple copies are allowed only when this setting exists and is not "0". A
                 // missing key counts as single-instance.
-                String threadStatus = ConfigurationManager.AppSettings["CanSupportMultipleInstances"];
+                String multipleInstances = ConfigurationManager.AppSettings["CanSupportMultipleInstances"];
 
-                if (threadStatus == null || (threadStatus != null && threadStatus.ToString() == "0"))
+                if (multipleInstances == null || multipleInstances == "0")
                 {
                     if (CheckProcessRunning())
                     {

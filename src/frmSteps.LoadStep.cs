@@ -438,7 +438,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                                 // combos.
                                                 for (int i = 0; i < dtDefaultdata.Rows.Count; i++)
                                                 {
-                                                    if (Convert.ToInt32(dtDefaultdata.Rows[i]["DisplayID"]) == 7)
+                                                    if (Convert.ToInt32(dtDefaultdata.Rows[i]["DisplayID"]) == Convert.ToInt32(PELTANIXCommon.ReportDisplayType.SearchableCombo))
                                                     {
                                                         // Only the default-data row whose ParamID equals
                                                         // this parameter's id binds the searchable combo.

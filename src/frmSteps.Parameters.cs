@@ -115,7 +115,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                         drck["ParamId"] = fieldid;
                                         drck["ParamName"] = Convert.ToString(r["DISPLAYTEXT"]);
                                         drck["IsSortBy"] = 0;
-                                        drck["ParamType"] = Convert.ToString((r["DESCRIPTION"] == DBNull.Value ? string.Empty : r["DESCRIPTION"].ToString().Trim()));
+                                        drck["ParamType"] = r["DESCRIPTION"] == DBNull.Value ? string.Empty : r["DESCRIPTION"].ToString().Trim();
                                         string ctrlval = string.Empty;
                                         TableLayoutPanelCellPosition tcp = tblRepparameters.GetCellPosition(ctrls[0]);
                                         // On date rows, column 1 is expected to hold the operator
@@ -221,7 +221,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                         drctrl["ParamId"] = fieldid;
                                         drctrl["ParamName"] = Convert.ToString(r["DISPLAYTEXT"]);
                                         drctrl["IsSortBy"] = 0;
-                                        drctrl["ParamType"] = Convert.ToString((r["DESCRIPTION"] == DBNull.Value ? string.Empty : r["DESCRIPTION"].ToString().Trim()));
+                                        drctrl["ParamType"] = r["DESCRIPTION"] == DBNull.Value ? string.Empty : r["DESCRIPTION"].ToString().Trim();
                                         TableLayoutPanelCellPosition tcp = tblRepparameters.GetCellPosition(ctrl);
                                         // Non-date rows carry a Label in column 1, not a ComboBox,
                                         // so their operator is fixed text.
@@ -331,7 +331,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                             drck["ParamId"] = fieldid;
                                             drck["ParamName"] = Convert.ToString(r["DISPLAYTEXT"]);
                                             drck["IsSortBy"] = 0;
-                                            drck["ParamType"] = Convert.ToString((r["DESCRIPTION"] == DBNull.Value ? string.Empty : r["DESCRIPTION"].ToString().Trim()));
+                                            drck["ParamType"] = r["DESCRIPTION"] == DBNull.Value ? string.Empty : r["DESCRIPTION"].ToString().Trim();
                                             string ctrlval = string.Empty;
                                             TableLayoutPanelCellPosition tcp = tblRepparameters.GetCellPosition(ctrls[0]);
                                             ComboBox cboOperator = tblRepparameters.GetControlFromPosition(1, tcp.Row) as ComboBox;

@@ -107,7 +107,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                             // plain text for DataID 1 and as whole numbers for DataID 2.
                             if (this.cboType.Text.Trim().ToUpper() == PELTANIXCommon.MtProcessType.CrystalReports.ToString().ToUpper() || this.cboType.Text.Trim().ToUpper() == PELTANIXCommon.MtProcessType.SSRS.ToString().ToUpper())
                             {
-                                if (Convert.ToInt32(dtDefaultdata.Rows[j]["DataID"]) == 1 && Convert.ToInt32(dtDefaultdata.Rows[j]["DisplayID"]) == 9) //Crystal String
+                                if (Convert.ToInt32(dtDefaultdata.Rows[j]["DataID"]) == Convert.ToInt32(PELTANIXCommon.ReportDataType.StringData) && Convert.ToInt32(dtDefaultdata.Rows[j]["DisplayID"]) == Convert.ToInt32(PELTANIXCommon.ReportDisplayType.TextBox)) //Crystal String
                                 {
                                     if (!(Isstring(dsupdated.Tables[0].Rows[j]["ParamValue"].ToString().Trim())))
                                     {
@@ -115,7 +115,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                                     }
 
                                 }
-                                else if (Convert.ToInt32(dtDefaultdata.Rows[j]["DataID"]) == 2 && Convert.ToInt32(dtDefaultdata.Rows[j]["DisplayID"]) == 9)  //crystal Integer
+                                else if (Convert.ToInt32(dtDefaultdata.Rows[j]["DataID"]) == Convert.ToInt32(PELTANIXCommon.ReportDataType.NumberData) && Convert.ToInt32(dtDefaultdata.Rows[j]["DisplayID"]) == Convert.ToInt32(PELTANIXCommon.ReportDisplayType.TextBox))  //crystal Integer
                                 {
                                     if (!(IsInteger(dsupdated.Tables[0].Rows[j]["ParamValue"].ToString().Trim())))
                                     {

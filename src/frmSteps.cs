@@ -780,7 +780,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                         // Export steps use the same grid for filters. The label is widened by 20
                         // (72 to 92), and the group box is moved 40 right (80 to 120) and narrowed
                         // by 20 (575 to 555). Its right edge therefore moves from 655 to 675.
-                        if (cboProcessName.Text.ToString().ToUpper()== PELTANIXCommon.MtProcessName.Export.ToString().ToUpper())
+                        if (cboProcessName.Text.ToUpper()== PELTANIXCommon.MtProcessName.Export.ToString().ToUpper())
                         {
                             lblParamName.Text = "Name";
                             lblParameterValue.Text = "Value";
