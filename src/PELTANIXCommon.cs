@@ -31,7 +31,7 @@ namespace PELTANIX.VUE.Scheduler.Types
         /// Summary of the recurrence a job gets when it first becomes recurring: daily, once at
         /// midnight, from today, with no end date.
         /// </summary>
-        public static string gScheduledDesctiption
+        public static string gScheduledDescription
         {
             get { return "Occurs every 1 day(s), at 12:00:00 AM starting from " + DateTime.Now.ToString("MM/dd/yyyy") + "."; }
         }
@@ -40,7 +40,7 @@ namespace PELTANIX.VUE.Scheduler.Types
         /// 0 gives the start of today (the default start time), 1 the last second of today (the
         /// default ending time).
         /// </summary>
-        public DateTime GetFormmattedTime(int which)
+        public DateTime GetFormattedTime(int which)
         {
             return which == 1 ? DateTime.Today.AddDays(1).AddSeconds(-1) : DateTime.Today;
         }

@@ -269,7 +269,7 @@ namespace PELTANIX.VUE.Scheduler.UI
 								mJobDetails.NextRunDate = mJobDetails.StartDate;
 							}
 							mJobDetails.EndDate=string.Empty;
-							mJobDetails.RecurrenceInfo = PELTANIXCommon.gScheduledDesctiption;
+							mJobDetails.RecurrenceInfo = PELTANIXCommon.gScheduledDescription;
 						}
 						// A job that is already Daily, for example one switched to One Time and
 						// back, keeps its recurrence and shows its text again.
@@ -591,7 +591,6 @@ namespace PELTANIX.VUE.Scheduler.UI
 				{
 					if(dgvSteps.RowCount>0)
 					{
-						// Key value 13 is Enter.
 						if(e.KeyValue==(int)Keys.Enter)
 						{
 							AddEditStep(Convert.ToInt64(dgvSteps.Rows[dgvSteps.SelectedRows[0].Index].Cells["StepId"].Value.ToString()));

@@ -15,7 +15,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         /// </summary>
         public JobDetailsType mJobDetails = new JobDetailsType();
         public PELTANIXCommon mObjPELTANIXCommon = new PELTANIXCommon();
-        public DataSet mDstDefautData = new DataSet();
+        public DataSet mDstDefaultData = new DataSet();
         /// <summary>
         /// 1 while there are unsaved edits. Almost every control handler sets it, and saving clears
         /// it.
@@ -31,10 +31,10 @@ namespace PELTANIX.VUE.Scheduler.UI
             InitializeComponent();
 
             //Initialize controls Visiblity and enability
-            IntializeControls();
+            InitializeControls();
 
             //Read default data from xml file
-            mDstDefautData.ReadXml("ImportData.XML");
+            mDstDefaultData.ReadXml("ImportData.XML");
 
             //Load default Combo values
             LoadDefaultControls();
@@ -84,7 +84,7 @@ namespace PELTANIX.VUE.Scheduler.UI
 
                 // CheckedChanged fires both when this option is checked and when it is unchecked,
                 // so this body also runs when the other option is selected.
-                tpOnce.Value = mObjPELTANIXCommon.GetFormmattedTime(0);
+                tpOnce.Value = mObjPELTANIXCommon.GetFormattedTime(0);
 
                 mIsDataChanged = 1;
             }
@@ -111,8 +111,8 @@ namespace PELTANIX.VUE.Scheduler.UI
                 // Choosing this option replaces any loaded window with the helper's defaults
                 // (arguments 0 and 1). LoadScheduledDetails sets the stored times after checking
                 // the option for that reason.
-                tpStartingAt.Value = mObjPELTANIXCommon.GetFormmattedTime(0);
-                tpEndingAt.Value = mObjPELTANIXCommon.GetFormmattedTime(1);
+                tpStartingAt.Value = mObjPELTANIXCommon.GetFormattedTime(0);
+                tpEndingAt.Value = mObjPELTANIXCommon.GetFormattedTime(1);
 
                 cmbEveryDay.SelectedIndex = 0;
 
@@ -390,7 +390,7 @@ namespace PELTANIX.VUE.Scheduler.UI
 
                 rbOccursOnce.Checked = true;
 
-                tpOnce.Value = objPELTANIXCommon.GetFormmattedTime(0);
+                tpOnce.Value = objPELTANIXCommon.GetFormattedTime(0);
 
                 //Set Starting & Ending values
                 tpStartingDate.Value = DateTime.Now;
@@ -880,7 +880,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         {
             try
             {
-                aCmbControl.DataSource = mDstDefautData.Tables[aRootNode];
+                aCmbControl.DataSource = mDstDefaultData.Tables[aRootNode];
                 aCmbControl.DisplayMember = aDisplayMember;
                 aCmbControl.ValueMember = aValueMember;
             }
@@ -896,7 +896,7 @@ namespace PELTANIX.VUE.Scheduler.UI
         /// <summary>
         /// Initializes default controls
         /// </summary>
-        private void IntializeControls()
+        private void InitializeControls()
         {
             try
             {
@@ -916,7 +916,7 @@ namespace PELTANIX.VUE.Scheduler.UI
             catch (Exception Ex)
             {
                 if (Program.hc_DetailedLog.Equals("1"))
-                    mObjPELTANIXCommon.LogActivity("HC-Log -> frmJobScheduler - IntializeControls Exception :", Ex);
+                    mObjPELTANIXCommon.LogActivity("HC-Log -> frmJobScheduler - InitializeControls Exception :", Ex);
                 throw Ex;
             }
         }

@@ -345,7 +345,7 @@ namespace PELTANIX.VUE.Scheduler.UI
                 mObjPELTANIXCommon.LogActivity("frmJobSearch:mnuUpdateNextRunDate_Click", ex);
             }
         }
-        #endregion mnuUpdateNextRunData_Click
+        #endregion mnuUpdateNextRunDate_Click
 
         #region txtJobName_KeyDown
 

@@ -168,7 +168,7 @@ namespace Scheduler.Tests
             {
                 frmAddJob job = OpenJob(2);
                 Ui.Get<RadioButton>(job, "optRecurring").Checked = true;
-                Assert.Equal(PELTANIXCommon.gScheduledDesctiption, Text(job, "txtRecurring"));
+                Assert.Equal(PELTANIXCommon.gScheduledDescription, Text(job, "txtRecurring"));
                 Assert.Equal(new object[] { 1, 1, "12:00:00 AM" }, new object[] { job.mJobDetails.OccurenceTypeId, job.mJobDetails.DailyFreqTypeId, job.mJobDetails.StartTime });
 
                 Ui.OnModal<frmJobScheduler>(dialog =>
